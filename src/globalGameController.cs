@@ -1790,7 +1790,7 @@ public class globalGameController : MonoBehaviour{
 				
 				//  2​ ​VERSUS​ ​6​ ​p2​ ​vs​ ​p3
 				if (player_3 != player_3_type.NONE && player_4 != player_4_type.NONE)
-					localTurns = turns.PLAYER_4;
+					localTurns = turns.PLAYER_3;
 				
 				break;
 				
