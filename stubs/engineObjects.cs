@@ -275,7 +275,7 @@ namespace UnityEngine
 			return new Vector3(Screen.width / 2f + (_point.x - centre.x) / unitsPerPixel, Screen.height / 2f + (_point.y - centre.y) / unitsPerPixel, _point.z - centre.z);
 		}
 
-		public Ray ScreenPointToRay(Vector3 _point) => new Ray(ScreenToWorldPoint(new Vector3(_point.x, _point.y, 0)), new Vector3(0, 0, 1));
+		public Ray ScreenPointToRay(Vector3 _point) => new Ray(ScreenToWorldPoint(new Vector3(_point.x, _point.y, 0)));
 	}
 
 	public static class Physics

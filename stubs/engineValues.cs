@@ -68,12 +68,11 @@ namespace UnityEngine
 
 	public struct Ray
 	{
-		public Vector3 origin, direction;
+		public Vector3 origin;
 
-		public Ray(Vector3 _origin, Vector3 _direction)
+		public Ray(Vector3 _origin)
 		{
 			origin = _origin;
-			direction = _direction;
 		}
 	}
 
@@ -112,7 +111,7 @@ namespace UnityEngine
 		private static readonly System.Random numbers = new System.Random();
 
 		/// <summary>A whole number from _min up to, not including, _max.</summary>
-		public static int Range(int _min, int _max) => _max <= _min ? _min : numbers.Next(_min, _max);
+		public static int Range(int _min, int _max) => numbers.Next(_min, _max);
 
 		/// <summary>A number from _min to _max, both included.</summary>
 		public static float Range(float _min, float _max) => _min + (float)numbers.NextDouble() * (_max - _min);
