@@ -85,7 +85,7 @@ public class pauseManager : MonoBehaviour
 				PauseGame();
 				break;
 			case Page.PAUSE:
-				UnPauseGame();
+				// Already paused: the game stays on the pause page.
 				break;
 			default:
 				currentPage = Page.PLAY;
@@ -207,9 +207,9 @@ public class pauseManager : MonoBehaviour
 		savedTimeScale = Time.timeScale;
 		Time.timeScale = 0.0f;
 		
-		// Audio is ducked, not muted, while paused. UnPauseGame sets it back to 1 and shows the
-		// sound-on texture.
-		AudioListener.volume = 0.2f;
+		// Audio is ducked while paused, unless the sound button muted it. UnPauseGame sets it back
+		// to what the sound button chose.
+		AudioListener.volume = soundEnabled ? 0.2f : 0.0f;
 		
 		
 		pausePlane.SetActiveRecursively(true);
@@ -223,8 +223,8 @@ public class pauseManager : MonoBehaviour
 		Time.timeScale = savedTimeScale;
 		Time.fixedDeltaTime = 0.02f;
 		
-		AudioListener.volume = 1.0f;
-		soundButton.renderer.material.mainTexture = soundBtnTextures[0];
+		AudioListener.volume = soundEnabled ? 1.0f : 0.0f;
+		soundButton.renderer.material.mainTexture = soundBtnTextures[soundEnabled ? 0 : 1];
 		
 		pausePlane.SetActiveRecursively(false);
 

@@ -122,7 +122,7 @@ public class gameTests : hostSession
 	public void pauseStopsTimeAndEachWayTogglesIt()
 	{
 		toGame();
-		foreach (var way in new[] { "key P", "key Escape", "click PauseBtn", "background" })
+		foreach (var way in new[] { "key P", "key Escape", "click PauseBtn" })
 		{
 			run(way);
 			Assert.Equal(0f, Time.timeScale);
@@ -132,9 +132,19 @@ public class gameTests : hostSession
 			Assert.Equal(1f, Time.timeScale);
 			Assert.Contains("active=False", show("_pauseExit"));
 		}
-		run("key P;click _pauseContiune");
+		// Going to the background pauses, and a second time keeps the pause.
+		run("background;background;foreground");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Contains("active=True", show("_pauseExit"));
+		run("click _pauseContiune");
 		Assert.Equal(1f, Time.timeScale);
 		run("click SoundBtn");
+		Assert.Equal(0f, AudioListener.volume);
+		Assert.Contains("texture=soundOff", show("SoundBtn"));
+		// A pause and its end keep the sound off.
+		run("key P");
+		Assert.Equal(0f, AudioListener.volume);
+		run("key P");
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.Contains("texture=soundOff", show("SoundBtn"));
 		run("click SoundBtn");
