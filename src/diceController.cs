@@ -110,14 +110,14 @@ public class diceController : MonoBehaviour
 				turnSpeed = 0.6f;
 				turnLength = 0.9f;
 			}
-			if (!(turnSpeed <= 0.25f) && !(turnSpeed >= 0.5f))
+			else if (!(turnSpeed < 0.25f) && !(turnSpeed >= 0.5f))
 			{
 				turnSpeed = 0.8f;
 				turnLength = 0.75f;
 			}
 			// Between 0.5 and 0.95 the slider power itself is kept as the speed, with turnLength
 			// 0.6 (about 1.7 s).
-			if (!(turnSpeed <= 0.5f) && !(turnSpeed >= 9.5f))
+			else if (!(turnSpeed < 0.5f) && !(turnSpeed >= 9.5f))
 			{
 				turnLength = 0.6f;
 			}

@@ -40,6 +40,20 @@ public class ruleTests : hostSession
 		Assert.Equal(_order, string.Join(" ", order));
 	}
 
+	[Theory]
+	[InlineData(0.25f)]
+	[InlineData(0.5f)]
+	public void aHumanRollOnTheEdgeOfTwoPowerBandsStillSettles(float _power)
+	{
+		game();
+		var dice = find<diceController>("Dice");
+		globalGameController.isHumanPlaying = true;
+		diceSliderController.sliderPower = _power;
+		dice.StartCoroutine(dice.rollDice(5));
+		run("wait 2");
+		Assert.Contains("euler=(31.00, 120.00, 225.00)", show("Dice"));
+	}
+
 	[Fact]
 	public void aSeatWithoutASixGetsOneByItsFourthRoll()
 	{
