@@ -1475,12 +1475,6 @@ public class globalGameController : MonoBehaviour{
 		print ("|||||||||||||----------------->>> carry: "+carry);
 		
 		
-		checkCurrentPlayerIsHuman ();
-		
-		if (isHumanPlaying)
-			diceSliderController.justOneRollPerTurnFlag =false;
-		
-		
 		//   +++++++++++++ CARRY +++++++++++++++
 		
 		switch (totalPlayers) {
@@ -1688,6 +1682,11 @@ public class globalGameController : MonoBehaviour{
 			
 		}
 		
+		// Each case has set whosTurn and checked it, so this is the seat that rolls next.
+		checkCurrentPlayerIsHuman ();
+		
+		if (isHumanPlaying)
+			diceSliderController.justOneRollPerTurnFlag =false;
 		
 	}
 	
