@@ -78,7 +78,7 @@ public class logoFader : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Alpha is set to zero first, then multiplied by t each frame for about one second.
+	/// Alpha is set to zero first, then rises with t to full over about one second.
 	/// </summary>
 	public IEnumerator whiteFade()
 	{
@@ -95,7 +95,7 @@ public class logoFader : MonoBehaviour
 		{
 			t += UnityEngine.Time.deltaTime;
 			float @is;
-			float y = @is = this.renderer.material.color.a * t;
+			float y = @is = t;
 			Color @on;
 			Color z = @on = this.renderer.material.color;
 			float @or;
