@@ -36,6 +36,7 @@ public class inputManager : MonoBehaviour
 		if (!Input.GetMouseButton(0))
 		{
 			diceSliderController.sliderCanMove = false;
+			mouseDelta = new Vector3(0, 0, 0);
 		}
 	}
 	public void OnMouseUp()
