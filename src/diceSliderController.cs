@@ -54,14 +54,9 @@ public class diceSliderController : MonoBehaviour
 		{
 			// The return takes about a sixteenth of a second.
 			t += UnityEngine.Time.deltaTime * 16;
-			float y;
-			float a = y = Mathf.SmoothStep(_prevPos.y, startingPosition.y, t);
-			Vector3 z;
-			Vector3 x = z = this.transform.position;
-			float f;
-			x.y = f = a;
-			Vector3 @do;
-			this.transform.position = @do = x;
+			Vector3 position = this.transform.position;
+			position.y = Mathf.SmoothStep(_prevPos.y, startingPosition.y, t);
+			this.transform.position = position;
 			yield return null;
 		}
 		// Reaching the start is what fires the roll: canHumanRollTheDice is true for about one
@@ -105,36 +100,23 @@ public class diceSliderController : MonoBehaviour
 		_sliderPos = UICamera.ScreenToWorldPoint(Input.mousePosition);
 		_sliderPos.z = -5;
 		_sliderPos.x = 0;
-		float a = _sliderPos.y;
-		Vector3 x = this.transform.localPosition;
-		float y;
-		Vector3 z;
-		float f;
-		Vector3 @do;
-		float @as;
-		x.y = @as = a;
-		Vector3 @if;
-		this.transform.localPosition = @if = x;
+		Vector3 position = this.transform.localPosition;
+		position.y = _sliderPos.y;
+		this.transform.localPosition = position;
 		// The slider stays between -4.5 and 1.5 in local Y, a 6 unit track.
 		if (!(this.transform.localPosition.y <= 1.5f))
 		{
-			y = 1.5f;
-			z = this.transform.localPosition;
-			float @is;
-			z.y = @is = y;
-			Vector3 @on;
-			this.transform.localPosition = @on = z;
+			position = this.transform.localPosition;
+			position.y = 1.5f;
+			this.transform.localPosition = position;
 		}
 		else
 		{
 			if (!(this.transform.localPosition.y >= -4.5f))
 			{
-				f = -4.5f;
-				@do = this.transform.localPosition;
-				float or;
-				@do.y = or = f;
-				Vector3 qr;
-				this.transform.localPosition = qr = @do;
+				position = this.transform.localPosition;
+				position.y = -4.5f;
+				this.transform.localPosition = position;
 			}
 		}
 		// Power is the distance pulled below 1.5 divided by 6, from 0 to 1: a y of -1.5 gives 0.5.

@@ -20,12 +20,9 @@ public class logoFader : MonoBehaviour
 	{
 		startTime = UnityEngine.Time.timeSinceLevelLoad;
 		this.renderer.material = logoMaterialArray[0];
-		float a = 0.5f;
-		Color x = this.renderer.material.color;
-		float y;
-		x.a = y = a;
-		Color z;
-		this.renderer.material.color = z = x;
+		Color color = this.renderer.material.color;
+		color.a = 0.5f;
+		this.renderer.material.color = color;
 		// A value of -1 keeps the screen from dimming while the logos run.
 		UnityEngine.Screen.sleepTimeout = -1;
 	}
@@ -42,20 +39,10 @@ public class logoFader : MonoBehaviour
 		if (!(UnityEngine.Time.timeSinceLevelLoad >= startTime + logoShowDelay))
 		{
 			this.renderer.material = logoMaterialArray[cnt];
-			float a = scaleArray[cnt].x;
-			Vector3 x = this.transform.localScale;
-			float y;
-			Vector3 z;
-			float f;
-			x.x = f = a;
-			Vector3 @do;
-			this.transform.localScale = @do = x;
-			y = scaleArray[cnt].y;
-			z = this.transform.localScale;
-			float @as;
-			z.y = @as = y;
-			Vector3 @if;
-			this.transform.localScale = @if = z;
+			Vector3 scale = this.transform.localScale;
+			scale.x = scaleArray[cnt].x;
+			scale.y = scaleArray[cnt].y;
+			this.transform.localScale = scale;
 			// colorArray holds 0 to 255 channel values, scaled here to Unity's 0 to 1 range.
 			backgroundPlane.renderer.material.color = new Color(colorArray[cnt].x / 255f, colorArray[cnt].y / 255f, colorArray[cnt].z / 255f);
 		}
@@ -82,26 +69,16 @@ public class logoFader : MonoBehaviour
 	/// </summary>
 	public IEnumerator whiteFade()
 	{
-		float lt;
-		float a = lt = 0;
-		Color @do;
-		Color x = @do = this.renderer.material.color;
-		float @as;
-		x.a = @as = a;
-		Color @if;
-		this.renderer.material.color = @if = x;
+		Color color = this.renderer.material.color;
+		color.a = 0;
+		this.renderer.material.color = color;
 		float t = 0;
 		while (t <= 1f)
 		{
 			t += UnityEngine.Time.deltaTime;
-			float @is;
-			float y = @is = t;
-			Color @on;
-			Color z = @on = this.renderer.material.color;
-			float @or;
-			z.a = @or = y;
-			Color qr;
-			this.renderer.material.color = qr = z;
+			color = this.renderer.material.color;
+			color.a = t;
+			this.renderer.material.color = color;
 			yield return null;
 		}
 	}

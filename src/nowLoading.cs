@@ -39,12 +39,9 @@ public class nowLoading : MonoBehaviour
 		fadeFlag = false;
 		// The overlay waits behind the scene at z 3, fully transparent, until canFade is set.
 		this.transform.position = new Vector3(0f, 0f, 3f);
-		int a = 0;
-		Color x = this.renderer.material.color;
-		float y;
-		x.a = y = a;
-		Color z;
-		this.renderer.material.color = z = x;
+		Color color = this.renderer.material.color;
+		color.a = 0;
+		this.renderer.material.color = color;
 	}
 	public void Update()
 	{
@@ -77,14 +74,9 @@ public class nowLoading : MonoBehaviour
 		{
 			// Fades in over half a second.
 			lt += UnityEngine.Time.deltaTime * 2;
-			float y;
-			float a = y = lt;
-			Color z;
-			Color x = z = this.renderer.material.color;
-			float f;
-			x.a = f = a;
-			Color @do;
-			this.renderer.material.color = @do = x;
+			Color color = this.renderer.material.color;
+			color.a = lt;
+			this.renderer.material.color = color;
 			yield return null;
 		}
 	}
