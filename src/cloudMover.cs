@@ -17,10 +17,8 @@ public class cloudMover : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        float y = 0;
-        y = (this.transform.position.x + (UnityEngine.Time.deltaTime * 0.75f));
         var position = this.transform.position;
-        position.x = y;
+        position.x = (position.x + (UnityEngine.Time.deltaTime * 0.75f));
         this.transform.position = position;
         if ((this.transform.position.x > 18))
         {

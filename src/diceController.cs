@@ -85,9 +85,8 @@ public class diceController : MonoBehaviour
 		}
 		if (Physics.Raycast(ray,out hitInfo))
 		{
-			string a = hitInfo.transform.gameObject.name;
-			string text = a;
-			if (text == "Dice")
+			string objectHitName = hitInfo.transform.gameObject.name;
+			if (objectHitName == "Dice")
 			{
 			}
 		}
@@ -100,7 +99,7 @@ public class diceController : MonoBehaviour
 	{
 		characterMoodsObject.GetComponent<characterMoodController>().adjustCharacterMoodTexture(false);
 		float turnSpeed = diceSliderController.sliderPower;
-		float turnLength = new float();
+		float turnLength = 0;
 		// Human rolls map slider power to spin: below 0.25 gives speed 0.6 over about 1.1 s, 0.25
 		// to 0.5 gives 0.8 over about 1.3 s, above 0.95 gives 1.95 over 2.5 s.
 		if (globalGameController.isHumanPlaying)

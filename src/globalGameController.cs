@@ -344,7 +344,6 @@ public class globalGameController : MonoBehaviour{
 		// Cleared at once so Update does not start a second pick on the next frame while the move
 		// coroutine runs.
 		beanInputEnabled = false;
-		GameObject objectHit = null;
 		
 		GameObject[] playersBean = null;
 		GameObject[] playersLandingCells= null;
@@ -386,10 +385,6 @@ public class globalGameController : MonoBehaviour{
 			
 			
 		}
-		
-		int localDiceNumber =0;
-		
-		localDiceNumber = diceNumber;
 		
 		//**** Init an array for checking if the Tapped Bean will be moved!
 		
@@ -940,8 +935,6 @@ public class globalGameController : MonoBehaviour{
 			beanInputEnabled = false;
 			
 			print ("Tapped on " + _objectHit.name);
-			
-			int previousFinalCell = _objectHit.GetComponent<beanManager> ().safeCellStanding;
 			
 			int newFinalCell = _objectHit.GetComponent<beanManager> ().safeCellStanding + diceNumber;
 			

@@ -17,20 +17,19 @@ public class globalReleaseManager : MonoBehaviour
 	/// </summary>
 	public void Start()
 	{
-		globalReleaseType a = releaseModel;
-		if (a == globalReleaseType.Master)
+		if (releaseModel == globalReleaseType.Master)
 		{
 			PlayerPrefs.SetString("ReleaseModel", "Master");
 		}
 		else
 		{
-			if (a == globalReleaseType.FreeWithAds)
+			if (releaseModel == globalReleaseType.FreeWithAds)
 			{
 				PlayerPrefs.SetString("ReleaseModel", "FreeWithAds");
 			}
 			else
 			{
-				if (a == globalReleaseType.Development)
+				if (releaseModel == globalReleaseType.Development)
 				{
 					PlayerPrefs.SetString("ReleaseModel", "Development");
 				}

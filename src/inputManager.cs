@@ -58,13 +58,12 @@ public class inputManager : MonoBehaviour
 				Ray sliderRay = UICamera.ScreenPointToRay(Input.mousePosition);
 				if (Physics.Raycast(sliderRay, out hit))
 				{
-					string a = hit.transform.gameObject.name;
-					string text = a;
-					if (text != null)
+					string objectHitName = hit.transform.gameObject.name;
+					if (objectHitName != null)
 					{
 						// The hit test matches on the object name, so renaming it in the scene
 						// stops the slider grab.
-						if (text == "SliderButton")
+						if (objectHitName == "SliderButton")
 						{
 							diceSliderController.sliderCanMove = true;
 						}
@@ -77,11 +76,10 @@ public class inputManager : MonoBehaviour
 				Ray diceRay = UICamera.ScreenPointToRay(Input.mousePosition);
 				if (Physics.Raycast(diceRay, out hit2))
 				{
-					string b = hit2.transform.gameObject.name;
-					string text2 = b;
-					if (text2 != null)
+					string objectHitName = hit2.transform.gameObject.name;
+					if (objectHitName != null)
 					{
-						if (text2 == "_tnt")
+						if (objectHitName == "_tnt")
 						{
 						}
 					}

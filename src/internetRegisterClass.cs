@@ -33,8 +33,7 @@ public class internetRegisterClass : MonoBehaviour
 
         string registerUrl = addUrl + "appName=" + _appName + "&deviceUniqueIdentifier=" + WWW.EscapeURL(_deviceUniqueID) + "&deviceModel=" + WWW.EscapeURL(_deviceModel) + "&hash=" + hash;
 
-        WWW hs_post = null;
-        hs_post = new WWW(registerUrl);
+        WWW hs_post = new WWW(registerUrl);
         yield return hs_post;
 
         if (!string.IsNullOrEmpty(hs_post.error))

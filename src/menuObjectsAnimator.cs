@@ -44,10 +44,8 @@ public class menuObjectsAnimator : UnityEngine.MonoBehaviour
         }
         // The logo is moved to y 8 before its start is recorded, so it always slides in from that
         // height.
-        float y = 0;
-        y = 8f;
         var logoPosition = logos[0].transform.localPosition;
-        logoPosition.y = y;
+        logoPosition.y = 8f;
         logos[0].transform.localPosition = logoPosition;
         // Slots 0–5 hold the X starts of menuObjects 0–5, and slot 6 holds the logo's Y start.
         // menuObjects needs at least six entries, and finalPositionX needs one per item.

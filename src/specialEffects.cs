@@ -18,6 +18,6 @@ public class specialEffects : MonoBehaviour {
 	
 	public void runSpecialEffect(int _effectID, Vector3 _pos) {
 		// Matching the camera holder's z angle keeps the effect aligned with the rolled camera.
-		GameObject followUpEffect = (GameObject)Instantiate(effect[_effectID], _pos, Quaternion.Euler(0, 0, cameraHolder.transform.eulerAngles.z));
+		Instantiate(effect[_effectID], _pos, Quaternion.Euler(0, 0, cameraHolder.transform.eulerAngles.z));
 	}
 }
