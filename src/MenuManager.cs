@@ -102,7 +102,7 @@ public class MenuManager : MonoBehaviour
     public virtual IEnumerator animateButton (GameObject _object, float _startScale, float _endScale, bool _animateY)// Sequence animation
     {
         playSfx(tapSfx);
-        float t = (float) (0);
+        float t = 0;
         while (t <= 1.0f)
         {
             // Each half of the pulse lasts about 1/12 s. At 60 fps, t gains about 0.2 per frame,
@@ -119,7 +119,7 @@ public class MenuManager : MonoBehaviour
             }
             yield return null;
         }
-        float r = (float) (0);
+        float r = 0;
         // SmoothStep clamps t to the 0 to 1 range, so the last grow frame sets x to exactly
         // _endScale and the shrink back runs.
         if (_object.transform.localScale.x >= _endScale)
@@ -142,11 +142,11 @@ public class MenuManager : MonoBehaviour
     }
     public virtual void playSfx (AudioClip _sfx)
     {
-        (this.audio as AudioSource).clip = _sfx;
+        this.audio.clip = _sfx;
         // A tap while a sound is playing does not restart playback.
-        if (!(this.audio as AudioSource).isPlaying)
+        if (!this.audio.isPlaying)
         {
-            (this.audio as AudioSource).Play();
+            this.audio.Play();
         }
     }
     public virtual void Main ()
