@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class diceController : MonoBehaviour
@@ -95,7 +94,7 @@ public class diceController : MonoBehaviour
 	/// Spins the die for a fixed span set by turnLength, then snaps it to the face for _diceNumber;
 	/// any value outside 1 to 6 leaves the spin's final rotation.
 	/// </summary>
-	public IEnumerator rollDice(object _diceNumber)
+	public IEnumerator rollDice(int _diceNumber)
 	{
 		characterMoodsObject.GetComponent<characterMoodController>().adjustCharacterMoodTexture(false);
 		float turnSpeed = diceSliderController.sliderPower;
@@ -141,28 +140,27 @@ public class diceController : MonoBehaviour
 			this.transform.rotation = Quaternion.Euler(new Vector3(lt * -1, lt * -2000 * turnSpeed, lt * 150 * turnSpeed));
 			yield return null;
 		}
-		object a = _diceNumber;
-		if (RuntimeServices.EqualityOperator(a, 1))
+		if (_diceNumber == 1)
 		{
 			this.transform.rotation = Quaternion.Euler(new Vector3(31f,  0f, 315f));
 		}
-		else if (RuntimeServices.EqualityOperator(a, 2))
+		else if (_diceNumber == 2)
 		{
 			this.transform.rotation = Quaternion.Euler(new Vector3(31f, 120f,  45f));
 		}
-		else if (RuntimeServices.EqualityOperator(a, 3))
+		else if (_diceNumber == 3)
 		{
 			this.transform.rotation = Quaternion.Euler(new Vector3(31f, 120f, 135f));
 		}
-		else if (RuntimeServices.EqualityOperator(a, 4))
+		else if (_diceNumber == 4)
 		{
 			this.transform.rotation = Quaternion.Euler(new Vector3(35f, 120f, 310f));
 		}
-		else if (RuntimeServices.EqualityOperator(a, 5))
+		else if (_diceNumber == 5)
 		{
 			this.transform.rotation = Quaternion.Euler(new Vector3(31f, 120f, 225f));
 		}
-		else if (RuntimeServices.EqualityOperator(a, 6))
+		else if (_diceNumber == 6)
 		{
 			this.transform.rotation = Quaternion.Euler(new Vector3(-31f, 180f, 225f));
 			playSfx(rollSixSfx, 1);

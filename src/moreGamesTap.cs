@@ -1,8 +1,5 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using RuntimeServices = Boo.Lang.Runtime.RuntimeServices;
-using Object = UnityEngine.Object;
 
 [Serializable]
 public class moreGamesTap : MonoBehaviour
@@ -31,7 +28,7 @@ public class moreGamesTap : MonoBehaviour
         if (Physics.Raycast(ray, out hitInfo))
         {
             var touchedObject = hitInfo.transform.gameObject;
-            MonoBehaviour.print(RuntimeServices.op_Addition("Hit: ", touchedObject.name));
+            MonoBehaviour.print("Hit: " + touchedObject.name);
             var objectName = touchedObject.name;
             // Matching is on the exact GameObject name, so renaming a scene object silently stops
             // its link.

@@ -1,28 +1,6 @@
-// Stand-ins for the two small runtime libraries that the scripts were compiled against: the Boo
-// runtime's RuntimeServices and UnityScript's Array. Only the members that the scripts call.
+// Stand-in for UnityScript's Array, the small runtime library that the scripts were compiled
+// against. Only the members that the scripts call.
 using System.Collections.Generic;
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(string _left, string _right) => _left + _right;
-
-		/// <summary>
-		/// Numbers are equal by value whatever their types; anything else by Equals.
-		/// </summary>
-		public static bool EqualityOperator(object _left, object _right)
-		{
-			if (isNumber(_left) && isNumber(_right))
-			{
-				return System.Convert.ToDouble(_left) == System.Convert.ToDouble(_right);
-			}
-			return Equals(_left, _right);
-		}
-
-		private static bool isNumber(object _value) => _value is sbyte || _value is byte || _value is short || _value is ushort || _value is int || _value is uint || _value is long || _value is ulong || _value is float || _value is double || _value is decimal;
-	}
-}
 
 namespace UnityScript.Lang
 {
