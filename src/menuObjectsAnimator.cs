@@ -1,5 +1,4 @@
 using System;
-using UnityScript.Lang;
 /// <summary>
 /// Fades and slides the main menu items and the logo in when the scene starts.
 /// </summary>
@@ -49,7 +48,7 @@ public class menuObjectsAnimator : UnityEngine.MonoBehaviour
         logos[0].transform.localPosition = logoPosition;
         // Slots 0–5 hold the X starts of menuObjects 0–5, and slot 6 holds the logo's Y start.
         // menuObjects needs at least six entries, and finalPositionX needs one per item.
-        this.menuItemsStartingPositions = ((float[])new UnityScript.Lang.Array(8).ToBuiltin(typeof(float)));
+        this.menuItemsStartingPositions = new float[8];
         this.menuItemsStartingPositions[0] = menuObjects[0].transform.localPosition.x;
         this.menuItemsStartingPositions[1] = menuObjects[1].transform.localPosition.x;
         this.menuItemsStartingPositions[2] = menuObjects[2].transform.localPosition.x;
